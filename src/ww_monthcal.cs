@@ -397,8 +397,8 @@ public class ww_monthcal:Control
 		d1=d1.AddDays(day);
 		return d1;
 	}
-	private DateTime SelectionStart=DateTime.Now;
-	private DateTime SelectionEnd=DateTime.Now;
+	private DateTime SelectionStart=DateTime.Now.Date;
+	private DateTime SelectionEnd=DateTime.Now.Date;
 	ArrayList LISTR=new ArrayList();
 	/// <summary>
 	/// Mode 1 selects a day, 2 the week containing seldate, 3 its month; any other value builds a
