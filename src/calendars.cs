@@ -150,6 +150,8 @@ namespace WorkWeek
                 }
                 else throw new FileNotFoundException(path);
                 available = true;
+                foreach (UniqueComponent i in cal.Todos.Cast<UniqueComponent>().Concat(cal.Events))
+                    if (i.Category != null) cats.Find(i.Category);
             }
             catch
             {

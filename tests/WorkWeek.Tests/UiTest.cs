@@ -30,8 +30,6 @@ namespace WorkWeek.Tests
         {
             Directory.CreateDirectory(dir);
             calendars.datapath = dir;
-            foreach (Type t in new[] { typeof(calendars), typeof(colors) })
-                t.GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             Properties.Settings.Default.calpath = dir + Path.DirectorySeparatorChar;
             Properties.Settings.Default.sortmode = 1;
         }
@@ -57,6 +55,9 @@ namespace WorkWeek.Tests
         protected frm_workweek Start(params string[] lines)
         {
             File.WriteAllLines(Path.Combine(dir, "calendars.txt"), lines);
+            if (main != null) main.Dispose();
+            foreach (Type t in new[] { typeof(calendars), typeof(colors) })
+                t.GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             main = new frm_workweek();
             main.Show();
             Application.DoEvents();
