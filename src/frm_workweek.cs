@@ -17,13 +17,15 @@ namespace WorkWeek
 
         public frm_workweek()
         {
+            // Read before the to-do list's first layout, which saves the list's own mode.
+            int sortmode = Properties.Settings.Default.sortmode;
             InitializeComponent();
             if (Properties.Settings.Default.calpath == "")
             {
                 Properties.Settings.Default.calpath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), "WorkWeek") + Path.DirectorySeparatorChar;
                 Properties.Settings.Default.Save();
             }
-            lst_todo.sortmode = Properties.Settings.Default.sortmode;
+            lst_todo.sortmode = sortmode;
             mcal.Start = DateTime.Today;
         }
 

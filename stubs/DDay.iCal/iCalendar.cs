@@ -55,12 +55,14 @@ namespace DDay.iCal
 
         protected void SetRaw(string name, string value, params KeyValuePair<string, string>[] parameters)
         {
+            // A new value takes the place of the old one, so a file keeps its order.
+            int at = Properties.FindIndex(p => string.Equals(p.Name, name, StringComparison.OrdinalIgnoreCase));
             Properties.RemoveAll(p => string.Equals(p.Name, name, StringComparison.OrdinalIgnoreCase));
             if (value != null)
             {
                 Property p = new Property { Name = name, Value = value };
                 p.Parameters.AddRange(parameters);
-                Properties.Add(p);
+                Properties.Insert(at < 0 ? Properties.Count : at, p);
             }
         }
 

@@ -60,7 +60,12 @@ namespace WorkWeek.Tests
                 t.GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             main = new frm_workweek();
             main.Show();
-            Application.DoEvents();
+            // Lets the window paint: the lists learn where their parts are drawn.
+            for (int i = 0; i < 10; i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
             return main;
         }
 
