@@ -126,7 +126,12 @@ namespace WorkWeek
             f.prnt_prv.Document = doc;
             f.tb_name.TextChanged += delegate { doc.DocumentName = f.tb_name.Text; f.prnt_prv.InvalidatePreview(); };
             f.tb_name.Text = calendars.Instance.SCAL == null ? "" : calendars.Instance.SCAL.name;
-            if (f.ShowDialog(this) == DialogResult.OK) doc.Print();
+            if (f.ShowDialog(this) == DialogResult.OK)
+            {
+                // The preview leaves its own controller on the document.
+                doc.PrintController = new System.Drawing.Printing.StandardPrintController();
+                doc.Print();
+            }
         }
 
         private void btn_options_Click(object sender, EventArgs e)

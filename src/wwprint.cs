@@ -121,7 +121,7 @@ namespace WorkWeek
                     e.Graphics.FillRectangle(new SolidBrush(l.color), x, y + 2, h - 4, h - 4);
                     x += h;
                 }
-                e.Graphics.DrawString(l.text, l.font, Brushes.Black, new RectangleF(x, y, m.Right - x, h));
+                e.Graphics.DrawString(l.text, l.font, Brushes.Black, x, y);
                 y += h;
                 next++;
             }
