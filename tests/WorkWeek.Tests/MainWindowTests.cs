@@ -104,5 +104,21 @@ namespace WorkWeek.Tests
             Assert.Equal("Team", calendars.Instance.SCAL.name);
             Assert.Contains("Plan sprint", Get<TODO_LISTBOX>("lst_todo").Items.Cast<wwtodo>().Select(t => t.Obj.Summary));
         }
+    
+        [Fact]
+        public void StringTableNamesEveryControlThatIsLocalised()
+        {
+            StartTwo();
+            wwcal c = calendars.Instance.listCalendars[0];
+            wwalarm alarm = new wwalarm();
+            Control[] forms = { main, new frm_item(new wwtodo { Cal = c, Obj = c.cal.Todos.First() }), new frm_catcalWIZ(c, false),
+                new frm_print(), new frm_colors(), new frm_savesch(), alarm };
+            Func<Control, System.Collections.Generic.IEnumerable<Control>> all = null;
+            all = p => p.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(all(x)));
+            string[] missing = forms.SelectMany(all)
+                .Where(x => x is Label || x is ButtonBase)
+                .Select(x => x.Name).Where(n => n != "" && lang.Instance.GetStr(n) == n).Distinct().ToArray();
+            Assert.Empty(missing);
+        }
     }
 }
