@@ -150,7 +150,7 @@ namespace WorkWeek
                 }
                 else throw new FileNotFoundException(path);
                 available = true;
-                foreach (UniqueComponent i in cal.Todos.Cast<UniqueComponent>().Concat(cal.Events))
+                foreach (UniqueComponent i in items)
                     if (i.Category != null) cats.Find(i.Category);
             }
             catch
@@ -160,6 +160,12 @@ namespace WorkWeek
                 serializable = false;
             }
             loading = false;
+        }
+
+        /// <summary>The to-dos and events of the loaded calendar.</summary>
+        public IEnumerable<UniqueComponent> items
+        {
+            get { return cal == null ? new UniqueComponent[0] : cal.Todos.Cast<UniqueComponent>().Concat(cal.Events); }
         }
 
         /// <summary>
@@ -177,6 +183,7 @@ namespace WorkWeek
             path = f.tb_path.Text;
             argb = f.ARGB;
             holiday = f.ch_holid.Checked;
+            bool listed = cals.listCalendars.Contains(this);
             if (newcal)
             {
                 cal = new iCalendar();
@@ -184,8 +191,8 @@ namespace WorkWeek
                 available = true;
                 serializable = true;
             }
-            else if (moved || !cals.listCalendars.Contains(this)) Load();
-            if (!cals.listCalendars.Contains(this)) cals.listCalendars.Add(this);
+            else if (moved || !listed) Load();
+            if (!listed) cals.listCalendars.Add(this);
             cals.Save();
             return true;
         }
@@ -258,8 +265,7 @@ namespace WorkWeek
         {
             get
             {
-                if (parent.cal == null) return new UniqueComponent[0];
-                return parent.cal.Todos.Cast<UniqueComponent>().Concat(parent.cal.Events).Where(i => i.Category == name).ToList();
+                return parent.items.Where(i => i.Category == name).ToList();
             }
         }
 

@@ -66,15 +66,21 @@ namespace WorkWeek.Tests
             Assert.Equal(new[] { "Call Bob" }, Todos());
         }
 
+        /// <summary>Double-clicks below the to-dos, types into the box that opens and ends with the key.</summary>
+        void TypeNewTodo(string text, Keys end)
+        {
+            Click(todo, 50, todo.Height - 5, 2);
+            TextBox box = todo.Controls.OfType<TextBox>().Single();
+            box.Text = text;
+            Call(box, "OnKeyDown", new KeyEventArgs(end));
+        }
+
         [Fact]
         public void NewTodoTakesTheTextTypedAndTheSelectedCategory()
         {
             StartWork();
             main.lst_calcat.SelectedIndex = 1;
-            Click(todo, 50, todo.Height - 5, 2);
-            TextBox box = todo.Controls.OfType<TextBox>().Single();
-            box.Text = "Buy paper";
-            Call(box, "OnKeyDown", new KeyEventArgs(Keys.Return));
+            TypeNewTodo("Buy paper", Keys.Return);
             Assert.Contains("Buy paper", Todos());
             string ics = File();
             Assert.Contains("SUMMARY:Buy paper\r\nPRIORITY:0\r\nCATEGORIES:Office\r\nSTATUS:CANCELLED", ics);
@@ -85,10 +91,7 @@ namespace WorkWeek.Tests
         {
             StartWork();
             main.lst_calcat.SelectedIndex = 0;
-            Click(todo, 50, todo.Height - 5, 2);
-            TextBox box = todo.Controls.OfType<TextBox>().Single();
-            box.Text = "Buy paper";
-            Call(box, "OnKeyDown", new KeyEventArgs(Keys.Escape));
+            TypeNewTodo("Buy paper", Keys.Escape);
             Assert.DoesNotContain("Buy paper", Todos());
             Assert.Equal(2, System.IO.File.ReadAllLines(work).Count(l => l == "BEGIN:VTODO"));
         }

@@ -18,17 +18,12 @@ namespace WorkWeek.Tests
         {
             ListBox list = List(f);
             list.SelectedItem = list.Items.Cast<wwcolor>().Single(c => c.name == name);
-            Timer t = new Timer { Interval = 50 };
-            t.Tick += delegate
+            OnForm(x => x.GetType().DeclaringType == typeof(CommonDialog), picker =>
             {
-                Form picker = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && x.GetType().DeclaringType == typeof(CommonDialog));
-                if (picker == null) return;
-                t.Stop();
                 ColorDialog cd = (ColorDialog)picker.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(picker);
                 cd.Color = to;
                 picker.DialogResult = DialogResult.OK;
-            };
-            t.Start();
+            });
             Call(list, "OnDoubleClick", EventArgs.Empty);
         }
 

@@ -109,19 +109,25 @@ namespace WorkWeek.Tests
             item.PerformClick();
         }
 
-        /// <summary>Answers the next modal form of type T, once it shows, with the given action.</summary>
-        protected static void OnDialog<T>(Action<T> answer) where T : Form
+        /// <summary>Answers the next visible form that matches, once it shows, with the given action.</summary>
+        protected static void OnForm(Func<Form, bool> match, Action<Form> answer)
         {
             Timer t = new Timer { Interval = 50 };
             t.Tick += delegate
             {
-                T f = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible);
+                Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && match(x));
                 if (f == null) return;
                 t.Stop();
                 t.Dispose();
                 answer(f);
             };
             t.Start();
+        }
+
+        /// <summary>Answers the next modal form of type T, once it shows, with the given action.</summary>
+        protected static void OnDialog<T>(Action<T> answer) where T : Form
+        {
+            OnForm(x => x is T, f => answer((T)f));
         }
 
         /// <summary>Closes the next modal form of type T with the result given.</summary>
@@ -139,16 +145,7 @@ namespace WorkWeek.Tests
         /// <summary>Answers the next message box.</summary>
         protected static void AnswerBox(DialogResult result)
         {
-            Timer t = new Timer { Interval = 50 };
-            t.Tick += delegate
-            {
-                Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && x.GetType().Name.Contains("MessageBox"));
-                if (f == null) return;
-                t.Stop();
-                t.Dispose();
-                f.DialogResult = result;
-            };
-            t.Start();
+            OnForm(x => x.GetType().Name.Contains("MessageBox"), f => f.DialogResult = result);
         }
     }
 }
