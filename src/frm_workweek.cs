@@ -124,7 +124,10 @@ namespace WorkWeek
             wwprint doc = new wwprint(selstart, selend, lst_todo.Items.OfType<wwtodo>().ToList());
             doc.DefaultPageSettings.Landscape = f.rb_album.Checked;
             f.prnt_prv.Document = doc;
-            f.tb_name.TextChanged += delegate { doc.DocumentName = f.tb_name.Text; f.prnt_prv.InvalidatePreview(); };
+            // Under Mono each redraw of the preview opens a progress window that takes the keyboard,
+            // so the title is drawn again when the box is left, not on each key.
+            f.tb_name.TextChanged += delegate { doc.DocumentName = f.tb_name.Text; };
+            f.tb_name.Leave += delegate { f.prnt_prv.InvalidatePreview(); };
             f.tb_name.Text = calendars.Instance.SCAL == null ? "" : calendars.Instance.SCAL.name;
             if (f.ShowDialog(this) == DialogResult.OK)
             {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.Drawing.Printing;
 using System.Linq;
 using DDay.iCal.Components;
@@ -121,7 +122,13 @@ namespace WorkWeek
                     e.Graphics.FillRectangle(new SolidBrush(l.color), x, y + 2, h - 4, h - 4);
                     x += h;
                 }
-                e.Graphics.DrawString(l.text, l.font, Brushes.Black, x, y);
+                // Text drawn as a path is placed in the page's units (hundredths of an inch), as the
+                // swatches are; Mono's printer places DrawString's text in points.
+                using (GraphicsPath path = new GraphicsPath())
+                {
+                    path.AddString(l.text, l.font.FontFamily, (int)l.font.Style, l.font.SizeInPoints * 100 / 72, new PointF(x, y), StringFormat.GenericDefault);
+                    e.Graphics.FillPath(Brushes.Black, path);
+                }
                 y += h;
                 next++;
             }
