@@ -81,7 +81,7 @@ namespace WorkWeek
 
                     // Delete is offered only when the selected calendar SCAL is serializable; the
                     // check uses SCAL, not the entry's own calendar.
-                    if (calendars.Instance.SCAL.serializable)
+                    if (calendars.Instance.SCAL != null && calendars.Instance.SCAL.serializable)
                     {
                         var deleteEveToolStripMenuItem = new ToolStripMenuItem();
                         deleteEveToolStripMenuItem.Text = lang.Instance.GetStr("cntx_deleteeve");
@@ -98,7 +98,7 @@ namespace WorkWeek
                     edittododToolStripMenuItem.Image = Properties.Resources.edit;
                     ((ContextMenuStrip) sender).Items.Add(edittododToolStripMenuItem);
 
-                    if (calendars.Instance.SCAL.serializable)
+                    if (calendars.Instance.SCAL != null && calendars.Instance.SCAL.serializable)
                     {
                         var deltododToolStripMenuItem = new ToolStripMenuItem();
                         deltododToolStripMenuItem.Text = lang.Instance.GetStr("cntx_td_del");

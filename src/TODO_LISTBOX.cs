@@ -432,6 +432,8 @@ namespace WorkWeek
       {
          // Leaving the box with text commits it as the summary. Leaving it empty deletes the new
          // item.
+         // Disposing the box while it still has the focus would raise this handler again.
+         ((TextBox)sender).LostFocus -= new EventHandler(inptb_LostFocus);
          if (((TextBox)sender).Text.Length > 0)
          {
             ((wwtodo)SelectedItem).Obj.Summary = ((TextBox)sender).Text;
@@ -443,6 +445,7 @@ namespace WorkWeek
          {
             ((TextBox)sender).Dispose();
             ((wwtodo)SelectedItem).Delete();
+            refresh_shown();
          }
       }
 
@@ -484,11 +487,11 @@ namespace WorkWeek
                {
                   Todo current = ((wwtodo)SelectedItem).Obj;
 
-                  // The left 17 px covers the completion box. Clicking there switches between
-                  // Cancelled and Completed.
+                  // The left 17 px covers the completion box. Clicking there completes a to-do
+                  // that is not completed, and marks a completed one Cancelled ("not done").
                   if (e.X < 17)
                   {
-                     if (current.IsCancelled()) current.Status = TodoStatus.Completed;
+                     if (current.Status != TodoStatus.Completed) current.Status = TodoStatus.Completed;
                      else current.Status = TodoStatus.Cancelled;
                      Sort();
                      ((wwtodo)SelectedItem).Cal.Serialize();
@@ -571,8 +574,9 @@ namespace WorkWeek
       protected override void OnLeave(EventArgs e)
       {
          // Clearing the selection on leave means SelectedItem is null once focus has moved
-         // elsewhere.
-         if (this.SelectedIndex >= 0)
+         // elsewhere. While the input box is open its handlers still need the new item: Mono
+         // raises Leave before the box's LostFocus.
+         if (this.SelectedIndex >= 0 && this.Controls.Count == 0)
             this.SelectedIndex = -1;
       }
 
@@ -586,8 +590,9 @@ namespace WorkWeek
          {
             if (e.KeyCode == Keys.Delete)
             {
+               // Delete leaves an item whose calendar cannot be written, so the list is refilled.
                ((wwtodo)SelectedItem).Delete();
-               Items.Remove(((wwtodo)SelectedItem));
+               refresh_shown();
             }
          }
       }
@@ -622,7 +627,7 @@ namespace WorkWeek
 
          // New, duplicate and delete are offered only when the current calendar is serializable.
          // Edit and sort are always offered.
-         if (calendars.Instance.SCAL.serializable)
+         if (calendars.Instance.SCAL != null && calendars.Instance.SCAL.serializable)
          {
             // NEW TODO
             ToolStripMenuItem td_new = new ToolStripMenuItem();
@@ -818,7 +823,7 @@ namespace WorkWeek
       {
          // A new item is created only in a calendar that is both serializable and shown. Otherwise
          // a double click or menu click does nothing.
-         if (calendars.Instance.SCAL.serializable && calendars.Instance.SCAL.show)
+         if (calendars.Instance.SCAL != null && calendars.Instance.SCAL.serializable && calendars.Instance.SCAL.show)
          {
             // make new
             Todo t = calendars.Instance.SCAL.cal.Create<Todo>();

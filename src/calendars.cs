@@ -7,6 +7,7 @@ using System.Linq;
 using System.Windows.Forms;
 using DDay.iCal;
 using DDay.iCal.Components;
+using DDay.iCal.DataTypes;
 
 namespace WorkWeek
 {
@@ -170,8 +171,9 @@ namespace WorkWeek
 
         /// <summary>
         /// Opens the calendar dialog; on OK takes back its fields and keeps the list. A calendar
-        /// not listed yet is added: a new one with an empty calendar, which the caller saves, an
-        /// existing one loaded from its path.
+        /// not listed yet is added: a new one with an empty calendar, an existing one loaded from
+        /// its path. The name goes into X-WR-CALNAME of a calendar that can be written, where the
+        /// dialog reads it.
         /// </summary>
         public bool Edit(bool newcal)
         {
@@ -192,6 +194,13 @@ namespace WorkWeek
                 serializable = true;
             }
             else if (moved || !listed) Load();
+            if (serializable)
+            {
+                Property p = cal.Properties["X-WR-CALNAME"];
+                if (p == null) cal.Properties.Add(p = new Property { Name = "X-WR-CALNAME" });
+                p.Value = Text.Escape(name);
+                Serialize();
+            }
             if (!listed) cals.listCalendars.Add(this);
             cals.Save();
             return true;
@@ -202,11 +211,14 @@ namespace WorkWeek
             if (cal != null && serializable) cal.Save(path);
         }
 
-        /// <summary>Removes the calendar from the list; with true its file is deleted too.</summary>
+        /// <summary>
+        /// Removes the calendar from the list, selecting the first one left when it was selected;
+        /// with true its file is deleted too.
+        /// </summary>
         public void Delete(bool withFile)
         {
             cals.listCalendars.Remove(this);
-            if (cals.SCAL == this) cals.SCAL = null;
+            if (cals.SCAL == this) cals.SCAL = cals.listCalendars.FirstOrDefault();
             if (withFile && File.Exists(path)) File.Delete(path);
             cals.Save();
         }

@@ -89,6 +89,7 @@ namespace WorkWeek
             this.lst_calcat.ItemHeight = 20;
             this.lst_calcat.REFRESHEVENT += new CALCAT_LISTBOX.REFRESH_ALL(this.refreshall);
             this.lst_calcat.RELOAD_CALS_EVENT += new CALCAT_LISTBOX.RELOAD_CALS(this.loadcals);
+            this.lst_calcat.SelectedValueChanged += new System.EventHandler(this.search_Changed);
             // 
             // pnl_top
             // 

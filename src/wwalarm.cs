@@ -181,7 +181,7 @@ namespace WorkWeek
 		    if (LALARM.Summary!=null) this.tb_summary.Text=(string)LALARM.Summary;
 		    if (LALARM.Description!=null) this.tb_description.Text=(string)LALARM.Description;
 		    if (LALARM.Repeat!=null) this.nm_repeat.Value=(int)LALARM.Repeat+1; else this.nm_repeat.Value=1;
-		    if (LALARM.Duration!=null) this.nm_duration.Value=LALARM.Duration.Value.Minutes; else this.nm_duration.Value=1;
+		    if (LALARM.Duration!=null) this.nm_duration.Value=Math.Min((decimal)LALARM.Duration.Value.TotalMinutes,this.nm_duration.Maximum); else this.nm_duration.Value=1;
 		    
 		    this.cmb_startat.Items.Add(lang.Instance.GetStr("startat_before"));
 		    this.cmb_startat.Items.Add(lang.Instance.GetStr("startat_after"));

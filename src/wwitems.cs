@@ -20,9 +20,10 @@ namespace WorkWeek
             Cat = f.Cat;
         }
 
-        /// <summary>Removes the to-do from its calendar and saves it.</summary>
+        /// <summary>Removes the to-do from a calendar that can be written and saves it.</summary>
         public void Delete()
         {
+            if (!Cal.serializable) return;
             Cal.cal.Remove(Obj);
             Cal.Serialize();
         }
@@ -45,9 +46,10 @@ namespace WorkWeek
             Cat = f.Cat;
         }
 
-        /// <summary>Removes the event from its calendar and saves it.</summary>
+        /// <summary>Removes the event from a calendar that can be written and saves it.</summary>
         public void Delete()
         {
+            if (!Cal.serializable) return;
             Cal.cal.Remove(Obj);
             Cal.Serialize();
         }

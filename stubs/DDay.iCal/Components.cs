@@ -35,18 +35,32 @@ namespace DDay.iCal.Components
             set { SetRaw("PRIORITY", value.ToString(CultureInfo.InvariantCulture)); }
         }
 
-        /// <summary>The first of the categories, or null; setting replaces them all.</summary>
+        /// <summary>
+        /// The first of the categories, or null; setting replaces the first and keeps the rest,
+        /// null removes it.
+        /// </summary>
         public string Category
         {
             get
             {
                 string v = Raw("CATEGORIES");
-                if (string.IsNullOrEmpty(v)) return null;
-                int i = 0;
-                while (i < v.Length && v[i] != ',') i += v[i] == '\\' ? 2 : 1;
-                return Text.Unescape(v.Substring(0, Math.Min(i, v.Length)));
+                return string.IsNullOrEmpty(v) ? null : Text.Unescape(v.Substring(0, FirstEnd(v)));
             }
-            set { SetText("CATEGORIES", value); }
+            set
+            {
+                string v = Raw("CATEGORIES") ?? "";
+                string rest = v.Substring(FirstEnd(v));
+                if (value == null) SetRaw("CATEGORIES", rest.Length > 1 ? rest.Substring(1) : null);
+                else SetRaw("CATEGORIES", Text.Escape(value) + rest);
+            }
+        }
+
+        /// <summary>Where the first value of a list ends: at its first unescaped comma.</summary>
+        private static int FirstEnd(string v)
+        {
+            int i = 0;
+            while (i < v.Length && v[i] != ',') i += v[i] == '\\' ? 2 : 1;
+            return Math.Min(i, v.Length);
         }
 
         public IEnumerable<Alarm> Alarms { get { return Components.OfType<Alarm>(); } }

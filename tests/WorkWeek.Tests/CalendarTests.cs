@@ -10,11 +10,14 @@ namespace WorkWeek.Tests
     {
         string work;
 
-        frm_workweek StartWork()
+        TODO_LISTBOX todo { get { return Get<TODO_LISTBOX>("lst_todo"); } }
+
+        /// <summary>Starts with the calendar Work and its category Office, then the lines given.</summary>
+        frm_workweek StartWork(params string[] more)
         {
-            work = Ics("work.ics", "BEGIN:VTODO\nUID:1\nSUMMARY:Write report\nCATEGORIES:Office\nEND:VTODO\n"
+            work = Ics("work.ics", "X-WR-CALNAME:Work\nBEGIN:VTODO\nUID:1\nSUMMARY:Write report\nCATEGORIES:Office\nEND:VTODO\n"
                 + "BEGIN:VTODO\nUID:2\nSUMMARY:Call Bob\nCATEGORIES:Phone\nEND:VTODO\n");
-            return Start("cal\tWork\t" + work + "\t-16776961\tTrue\tFalse", "cat\tOffice\t-65536\tTrue");
+            return Start(new[] { "cal\tWork\t" + work + "\t-16776961\tTrue\tFalse", "cat\tOffice\t-65536\tTrue" }.Concat(more).ToArray());
         }
 
         string[] Listed()
@@ -24,7 +27,7 @@ namespace WorkWeek.Tests
 
         string[] Todos()
         {
-            return Get<TODO_LISTBOX>("lst_todo").Items.Cast<wwtodo>().Select(t => t.Obj.Summary).ToArray();
+            return todo.Items.Cast<wwtodo>().Select(t => t.Obj.Summary).ToArray();
         }
 
         string SavedList()
@@ -55,7 +58,7 @@ namespace WorkWeek.Tests
             Answer<frm_catcalWIZ>(DialogResult.OK, f => f.tb_name.Text = "Home");
             Menu(main.lst_calcat, "cntx_calnew");
             string path = Path.Combine(dir, "Home.ics");
-            Assert.Contains("BEGIN:VCALENDAR", File.ReadAllText(path));
+            Assert.Contains("X-WR-CALNAME:Home", File.ReadAllText(path));
             Assert.Contains("cal\tHome\t" + path, SavedList());
             Assert.Equal("Home", calendars.Instance.SCAL.name);
         }
@@ -97,6 +100,11 @@ namespace WorkWeek.Tests
             });
             Menu(main.lst_calcat, "cntx_caledit");
             Assert.Contains("cal\tJob\t" + work + "\t" + argb + "\tTrue\tTrue", SavedList());
+            // The name is in the file, which the dialog reads when it opens again.
+            Assert.Contains("X-WR-CALNAME:Job\r\n", File.ReadAllText(work));
+            Answer<frm_catcalWIZ>(DialogResult.OK);
+            Menu(main.lst_calcat, "cntx_caledit");
+            Assert.Equal("Job", Listed()[0]);
         }
 
         [Fact]
@@ -110,12 +118,20 @@ namespace WorkWeek.Tests
             Assert.Empty(Todos());
             Assert.True(File.Exists(work));
             Assert.DoesNotContain("Work", SavedList());
+            // With no calendar left, the to-do list offers only sorting and adds nothing.
+            Menu(todo, "cntx_td_sort", "sortbytitle");
+            Click(todo, 50, todo.Height - 5, 2);
+            Assert.Empty(todo.Controls);
 
-            StartWork();
+            StartWork("cal\tHome\t" + Ics("home.ics", "") + "\t-16711936\tTrue\tFalse");
             main.lst_calcat.SelectedIndex = 0;
             AnswerBox(DialogResult.Yes);
             Menu(main.lst_calcat, "cntx_caldel");
             Assert.False(File.Exists(work));
+            // The calendar left is selected: the to-do list's menu adds to it.
+            Assert.Equal("Home", calendars.Instance.SCAL.name);
+            Menu(todo, "cntx_td_new");
+            Assert.Single(todo.Controls);
         }
 
         [Fact]

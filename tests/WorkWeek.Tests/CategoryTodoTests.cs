@@ -14,8 +14,8 @@ namespace WorkWeek.Tests
 
         void StartWork()
         {
-            work = Ics("work.ics", "BEGIN:VTODO\nUID:1\nSUMMARY:Write report\nCATEGORIES:Office\nPRIORITY:5\nDUE;VALUE=DATE:20270105\nEND:VTODO\n"
-                + "BEGIN:VTODO\nUID:2\nSUMMARY:Call Bob\nPRIORITY:1\nEND:VTODO\n"
+            work = Ics("work.ics", "BEGIN:VTODO\nUID:1\nSUMMARY:Write report\nCATEGORIES:Office,Urgent\nPRIORITY:5\nDUE;VALUE=DATE:20270105\nEND:VTODO\n"
+                + "BEGIN:VTODO\nUID:2\nSUMMARY:Call Bob\nPRIORITY:1\nSTATUS:NEEDS-ACTION\nEND:VTODO\n"
                 + "BEGIN:VEVENT\nUID:3\nSUMMARY:Office party\nCATEGORIES:Office\nDTSTART:20261218T180000\nEND:VEVENT\n");
             Start("cal\tWork\t" + work + "\t-16776961\tTrue\tFalse", "cat\tOffice\t-65536\tTrue");
         }
@@ -42,7 +42,8 @@ namespace WorkWeek.Tests
             main.lst_calcat.SelectedIndex = 1;
             Answer<frm_catcalWIZ>(DialogResult.OK, f => f.tb_name.Text = "Desk, 2");
             Menu(main.lst_calcat, "cntx_catedit");
-            Assert.Equal(2, System.IO.File.ReadAllLines(work).Count(l => l == "CATEGORIES:Desk\\, 2"));
+            // The to-do's second category stays.
+            Assert.Equal(new[] { "CATEGORIES:Desk\\, 2,Urgent", "CATEGORIES:Desk\\, 2" }, System.IO.File.ReadAllLines(work).Where(l => l.StartsWith("CATEGORIES")));
             Assert.Equal("Desk, 2", todo.Items.Cast<wwtodo>().Single(t => t.Obj.UID == "1").Cat.name);
             Assert.Equal(new[] { "Work", "Desk, 2" }, main.lst_calcat.Items.Cast<object>().Select(i => i.ToString()));
         }
@@ -54,7 +55,7 @@ namespace WorkWeek.Tests
             main.lst_calcat.SelectedIndex = 1;
             AnswerBox(DialogResult.No);
             Menu(main.lst_calcat, "cntx_catdel");
-            Assert.DoesNotContain("CATEGORIES", File());
+            Assert.Equal(new[] { "CATEGORIES:Urgent" }, System.IO.File.ReadAllLines(work).Where(l => l.StartsWith("CATEGORIES")));
             Assert.Equal(new[] { "Call Bob", "Write report" }, Todos());
 
             StartWork();
@@ -66,13 +67,21 @@ namespace WorkWeek.Tests
             Assert.Equal(new[] { "Call Bob" }, Todos());
         }
 
-        /// <summary>Double-clicks below the to-dos, types into the box that opens and ends with the key.</summary>
+        /// <summary>
+        /// Double-clicks below the to-dos, types into the box that opens and ends with the key, or
+        /// with None by moving the focus to the search box.
+        /// </summary>
         void TypeNewTodo(string text, Keys end)
         {
             Click(todo, 50, todo.Height - 5, 2);
             TextBox box = todo.Controls.OfType<TextBox>().Single();
             box.Text = text;
-            Call(box, "OnKeyDown", new KeyEventArgs(end));
+            if (end != Keys.None) Call(box, "OnKeyDown", new KeyEventArgs(end));
+            else
+            {
+                box.Focus();
+                Get<TextBox>("tb_search").Focus();
+            }
         }
 
         [Fact]
@@ -84,15 +93,20 @@ namespace WorkWeek.Tests
             Assert.Contains("Buy paper", Todos());
             string ics = File();
             Assert.Contains("SUMMARY:Buy paper\r\nPRIORITY:0\r\nCATEGORIES:Office\r\nSTATUS:CANCELLED", ics);
+            TypeNewTodo("Buy stamps", Keys.None);
+            Assert.Contains("Buy stamps", Todos());
+            Assert.Contains("SUMMARY:Buy stamps", File());
         }
 
         [Fact]
-        public void EscapeDropsTheNewTodo()
+        public void EscapeOrLeavingTheBoxEmptyDropsTheNewTodo()
         {
             StartWork();
             main.lst_calcat.SelectedIndex = 0;
             TypeNewTodo("Buy paper", Keys.Escape);
             Assert.DoesNotContain("Buy paper", Todos());
+            TypeNewTodo("", Keys.None);
+            Assert.Equal(new[] { "Call Bob", "Write report" }, Todos());
             Assert.Equal(2, System.IO.File.ReadAllLines(work).Count(l => l == "BEGIN:VTODO"));
         }
 
@@ -101,10 +115,11 @@ namespace WorkWeek.Tests
         {
             StartWork();
             int y = todo.GetItemRectangle(0).Top + 5;
+            // One click completes a to-do that needs action; the next marks it not done.
             Click(todo, 5, y);
-            Assert.Contains("UID:2\r\nSUMMARY:Call Bob\r\nPRIORITY:1\r\nSTATUS:CANCELLED", File());
+            Assert.Contains("UID:2\r\nSUMMARY:Call Bob\r\nPRIORITY:1\r\nSTATUS:COMPLETED", File());
             Click(todo, 5, y);
-            Assert.Contains("STATUS:COMPLETED", File());
+            Assert.Contains("STATUS:CANCELLED", File());
             // none -> 9 -> 5 -> 1 -> none: 1 goes to none, which sorts after the rest by title.
             Click(todo, todo.Width - 8, y);
             Assert.Contains("SUMMARY:Call Bob\r\nPRIORITY:0", File());

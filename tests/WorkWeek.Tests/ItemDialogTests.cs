@@ -90,6 +90,10 @@ namespace WorkWeek.Tests
                 // The old alarm goes: no alarm.
                 Find<ComboBox>(f.Controls.Find("flp_alarms", true).Single().Controls.OfType<wwalarm>().Single(), "cmb_alarm").SelectedIndex = 0;
                 AddAlarm(f, 1, 0, 2, 1, "Go");
+                // Twice, 90 minutes apart.
+                wwalarm go = f.Controls.Find("flp_alarms", true).Single().Controls.OfType<wwalarm>().Last();
+                Find<NumericUpDown>(go, "nm_repeat").Value = 2;
+                Find<NumericUpDown>(go, "nm_duration").Value = 90;
                 AddAlarm(f, 2, 1, 15, 0, "Ring");
                 AddAlarm(f, 3, 0, 1, 2, "a@example.org;b@example.org");
                 AddAlarm(f, 4, 2, 0, 0, "/usr/bin/true");
@@ -99,7 +103,7 @@ namespace WorkWeek.Tests
             Assert.Contains("DTEND:20261218T110000", ics);
             Assert.DoesNotContain("CATEGORIES", ics);
             Assert.DoesNotContain("Soon", ics);
-            Assert.Contains("ACTION:DISPLAY\r\nSUMMARY:Review\r\nDESCRIPTION:Go\r\nDURATION:PT1M\r\nREPEAT:0\r\nTRIGGER:-PT2H", ics);
+            Assert.Contains("ACTION:DISPLAY\r\nSUMMARY:Review\r\nDESCRIPTION:Go\r\nDURATION:PT1H30M\r\nREPEAT:1\r\nTRIGGER:-PT2H", ics);
             Assert.Contains("ACTION:AUDIO\r\nSUMMARY:Review\r\nDESCRIPTION:Ring\r\nDURATION:PT1M\r\nREPEAT:0\r\nTRIGGER:PT15M", ics);
             Assert.Contains("ATTENDEE:mailto:a@example.org\r\nATTENDEE:mailto:b@example.org\r\nDURATION:PT1M\r\nREPEAT:0\r\nTRIGGER:-P1D", ics);
             Assert.Contains("ACTION:PROCEDURE\r\nATTACH:/usr/bin/true\r\nDURATION:PT1M\r\nREPEAT:0\r\nTRIGGER;VALUE=DATE-TIME:" + new DateTime(2026, 12, 18, 8, 30, 0).ToUniversalTime().ToString("yyyyMMdd'T'HHmmss'Z'"), ics);
@@ -111,6 +115,7 @@ namespace WorkWeek.Tests
                 Assert.Equal(new[] { 0, 1, 0, 2 }, alarms.Select(a => Find<ComboBox>(a, "cmb_startat").SelectedIndex));
                 Assert.Equal(new[] { 1, 0, 2 }, alarms.Take(3).Select(a => Find<ComboBox>(a, "cmb_alarmin").SelectedIndex));
                 Assert.Equal(new decimal[] { 2, 15, 1 }, alarms.Take(3).Select(a => Find<NumericUpDown>(a, "nm_in").Value));
+                Assert.Equal(90, Find<NumericUpDown>(alarms[0], "nm_duration").Value);
                 Assert.Equal("a@example.org;b@example.org", Find<TextBox>(alarms[2], "tb_mail").Text);
                 Assert.Equal("/usr/bin/true", Find<Label>(alarms[3], "lbl_filename").Text);
                 Assert.Equal(new DateTime(2026, 12, 18, 8, 30, 0), Find<DateTimePicker>(alarms[3], "dt_alarmdate").Value);

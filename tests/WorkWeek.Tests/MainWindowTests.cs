@@ -38,9 +38,10 @@ namespace WorkWeek.Tests
             Assert.Equal(new[] { "Team meeting", "Meeting notes", "Meet the plumber" }, Search("rb_searchall"));
             // Home is hidden, and so is the category Private.
             Assert.Equal(new[] { "Team meeting" }, Search("rb_searchshown"));
-            calendars.Instance.SCAL = calendars.Instance.listCalendars[1];
-            calendars.Instance.SCAT = null;
-            Assert.Equal(new[] { "Meet the plumber" }, Search("rb_searchsel"));
+            Assert.Equal(new[] { "Team meeting", "Meeting notes" }, Search("rb_searchsel"));
+            // Selecting another calendar in the list searches again.
+            main.lst_calcat.SelectedItem = calendars.Instance.listCalendars[1];
+            Assert.Equal(new[] { "Meet the plumber" }, Get<SEARCH_LISTBOX>("lst_search").Items.Cast<wwtodo>().Select(t => t.Obj.Summary));
             Assert.Equal(new[] { "Meeting notes", "Meet the plumber" }, Search("rb_searchall", events: false));
         }
 

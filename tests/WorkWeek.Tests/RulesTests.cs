@@ -33,7 +33,7 @@ namespace WorkWeek.Tests
             Assert.Equal("Plan, then act; done\nnext line", ((wwtodo)todo.Items[0]).Obj.Summary);
             Click(todo, 5, todo.GetItemRectangle(0).Top + 5);
             string saved = File.ReadAllText(path);
-            Assert.Equal(original.Replace("END:VTODO", "STATUS:CANCELLED\r\nEND:VTODO"), saved.Replace("\r\n ", ""));
+            Assert.Equal(original.Replace("END:VTODO", "STATUS:COMPLETED\r\nEND:VTODO"), saved.Replace("\r\n ", ""));
         }
 
         [Fact]
@@ -116,6 +116,10 @@ namespace WorkWeek.Tests
                 // A calendar that cannot be written offers no new to-do.
                 Click(todo, 50, todo.Height - 5, 2);
                 Assert.Empty(todo.Controls);
+                // Nor does it lose one to the Delete key.
+                todo.SelectedIndex = 0;
+                Key(todo, Keys.Delete);
+                Assert.Equal(new[] { "From afar" }, todo.Items.Cast<wwtodo>().Select(t => t.Obj.Summary));
             }
             finally
             {

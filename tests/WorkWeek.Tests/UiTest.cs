@@ -40,7 +40,7 @@ namespace WorkWeek.Tests
             Directory.Delete(dir, true);
             Exception f = failure;
             failure = null;
-            if (f != null) throw f;
+            if (f != null) throw new Exception("handler", f);
         }
 
         /// <summary>Writes an .ics file of the given components and returns its path.</summary>
