@@ -7,7 +7,6 @@ using System.Linq;
 using System.Windows.Forms;
 using DDay.iCal;
 using DDay.iCal.Components;
-using DDay.iCal.DataTypes;
 
 namespace WorkWeek
 {
@@ -172,8 +171,8 @@ namespace WorkWeek
         /// <summary>
         /// Opens the calendar dialog; on OK takes back its fields and keeps the list. A calendar
         /// not listed yet is added: a new one with an empty calendar, an existing one loaded from
-        /// its path. The name goes into X-WR-CALNAME of a calendar that can be written, where the
-        /// dialog reads it.
+        /// its path. A changed name goes into X-WR-CALNAME of a calendar that can be written, as the
+        /// dialog reads it, and only then is the file written.
         /// </summary>
         public bool Edit(bool newcal)
         {
@@ -198,8 +197,7 @@ namespace WorkWeek
             {
                 Property p = cal.Properties["X-WR-CALNAME"];
                 if (p == null) cal.Properties.Add(p = new Property { Name = "X-WR-CALNAME" });
-                p.Value = Text.Escape(name);
-                Serialize();
+                if (p.Value != name) { p.Value = name; Serialize(); }
             }
             if (!listed) cals.listCalendars.Add(this);
             cals.Save();

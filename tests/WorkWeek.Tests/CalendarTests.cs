@@ -93,18 +93,23 @@ namespace WorkWeek.Tests
             int argb = 0;
             Answer<frm_catcalWIZ>(DialogResult.OK, f =>
             {
-                f.tb_name.Text = "Job";
+                f.tb_name.Text = "Job, Ltd";
                 f.ch_holid.Checked = true;
                 argb = f.pictureBox3.BackColor.ToArgb();
                 Call(f, "pb_definedcolor_Click", f.pictureBox3, EventArgs.Empty);
             });
             Menu(main.lst_calcat, "cntx_caledit");
-            Assert.Contains("cal\tJob\t" + work + "\t" + argb + "\tTrue\tTrue", SavedList());
+            Assert.Contains("cal\tJob, Ltd\t" + work + "\t" + argb + "\tTrue\tTrue", SavedList());
             // The name is in the file, which the dialog reads when it opens again.
-            Assert.Contains("X-WR-CALNAME:Job\r\n", File.ReadAllText(work));
-            Answer<frm_catcalWIZ>(DialogResult.OK);
+            Assert.Contains("X-WR-CALNAME:Job, Ltd\r\n", File.ReadAllText(work));
+            // An OK that leaves the name alone leaves the file, and what another program wrote there, alone.
+            File.WriteAllText(work, File.ReadAllText(work).Replace("Call Bob", "Call Ann"));
+            string file = File.ReadAllText(work), shown = null;
+            Answer<frm_catcalWIZ>(DialogResult.OK, f => { shown = f.tb_name.Text; f.ch_holid.Checked = false; });
             Menu(main.lst_calcat, "cntx_caledit");
-            Assert.Equal("Job", Listed()[0]);
+            Assert.Equal("Job, Ltd", shown);
+            Assert.Equal("Job, Ltd", Listed()[0]);
+            Assert.Equal(file, File.ReadAllText(work));
         }
 
         [Fact]
