@@ -537,6 +537,8 @@ namespace WorkWeek
                 }
             }
 
+            backBrush.Dispose();
+            listBoxRegion.Dispose();
             // Call the OnPaint method of the base class
             base.OnPaint(e);
         }
@@ -545,11 +547,15 @@ namespace WorkWeek
         {
             if (this.Items.Count != 0)
             {
-                // Clicks below the last row do not change the selection.
+                // Clicks below the last row do not change the selection, nor toggle its box.
                 Rectangle lastItem = this.GetItemRectangle(this.Items.Count - 1);
                 if (e.Y < lastItem.Bottom)
                 {
                     this.SelectedIndex = this.IndexFromPoint(e.X, e.Y);
+                }
+                else
+                {
+                    return;
                 }
             }
 

@@ -43,6 +43,7 @@ namespace WorkWeek
             if (this.Items.Count > 0)
             {
                 e.DrawBackground();
+                if (this.ForeBrush != null) this.ForeBrush.Dispose();
                 // Selected rows draw their text in BackColor so it stays readable on the
                 // highlight.
                 if ((e.State & DrawItemState.Selected) == DrawItemState.Selected)
@@ -62,6 +63,7 @@ namespace WorkWeek
                 // it.
                 Rectangle rsmall = new Rectangle(2, e.Bounds.Y + 3, 14, 14);
                 e.Graphics.FillRectangle(b, rsmall);
+                b.Dispose();
                 e.Graphics.DrawRectangle(this.ForePen, rsmall);
                 Rectangle rect;
                 rect = new Rectangle(

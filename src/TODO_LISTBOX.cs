@@ -399,6 +399,8 @@ namespace WorkWeek
                }
             }
          }
+         bg.Dispose();
+         iRegion.Dispose();
 
          base.OnPaint(e);
       }

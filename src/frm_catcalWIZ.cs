@@ -123,7 +123,7 @@ namespace WorkWeek {
 
 		private void pb_color_Click(object sender, EventArgs e) {
 			ColorDialog cd = new ColorDialog();
-			cd.Color = pictureBox0.BackColor;
+			cd.Color = ((PictureBox)sender).BackColor;
 			cd.FullOpen = true;
 			if (cd.ShowDialog() == DialogResult.OK) {
 				((PictureBox)sender).BackColor = cd.Color;

@@ -80,6 +80,7 @@ namespace WorkWeek
                 lbl_header.Text = fd.Font.Name + " " + fd.Font.Size;
                 prnt_prv.InvalidatePreview();
             }
+            fd.Dispose();
         }
         private void btn_fntitem_Click(object sender, EventArgs e)
         {
@@ -92,6 +93,7 @@ namespace WorkWeek
                 lbl_items.Text = fd.Font.Name + " " + fd.Font.Size;
                 prnt_prv.InvalidatePreview();
             }
+            fd.Dispose();
         }
     }
 }

@@ -82,6 +82,7 @@ public class ww_monthcal:Control
 		Pen p=new Pen(ForeColor,9);
 		p.EndCap=LineCap.Triangle;
 		e.Graphics.DrawLine(p,e.ClipRectangle.Width/2,e.ClipRectangle.Height/2-2,e.ClipRectangle.Width/2,e.ClipRectangle.Height/2-1);
+		p.Dispose();
 	}
 	private void bt_home_Paint(object sender, PaintEventArgs e)
 	{
@@ -89,6 +90,7 @@ public class ww_monthcal:Control
 		Pen p=new Pen(ForeColor,5);
 		p.StartCap=LineCap.DiamondAnchor;
 		e.Graphics.DrawLine(p,e.ClipRectangle.Width/2,e.ClipRectangle.Height/2,e.ClipRectangle.Width/2+1,e.ClipRectangle.Height/2);
+		p.Dispose();
 	}
 	private void bt_prev_Paint(object sender, PaintEventArgs e)
 	{
@@ -97,6 +99,7 @@ public class ww_monthcal:Control
 		Pen p=new Pen(ForeColor,9);
 		p.StartCap=LineCap.Triangle;
 		e.Graphics.DrawLine(p,e.ClipRectangle.Width/2,e.ClipRectangle.Height/2+2,e.ClipRectangle.Width/2,e.ClipRectangle.Height/2+3);
+		p.Dispose();
 	}
 	private void bt_next_Click(object sender, System.EventArgs e)
 	{
@@ -383,10 +386,10 @@ public class ww_monthcal:Control
 			d1t=7-firstday+day1;
 		int  h=Font.Height;
 		int  w=Width/7;
-		int trueX=X/w;
+		int trueX=Math.Min(X/w,6);
 		// Subtracting two rows skips the title and day-name lines, so a click there gives a
-		// negative row and clamps to day one.
-		int trueY=(Y-h*2)/h;
+		// negative row (rounded down) and clamps to day one.
+		int trueY=(int)Math.Floor((Y-h*2)/(double)h);
 		int day=7*trueY+trueX-d1t;
 		// Clicks on blank cells before the 1st or after the last day snap to the nearest real day
 		// of that month.

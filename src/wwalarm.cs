@@ -285,6 +285,7 @@ namespace WorkWeek
 		  {
 		    this.lbl_filename.Text=openfiledia.FileName;
 		  }
+		  openfiledia.Dispose();
 		}
 
 		private void nm_repeat_ValueChanged(object sender, System.EventArgs e)

@@ -147,6 +147,9 @@ namespace WorkWeek.Tests
             Assert.Equal(new[] { "Work" }, Listed());
             Assert.Empty(Todos());
             Assert.Contains("cal\tWork\t" + work + "\t-16776961\tFalse", SavedList());
+            // A click below the last row, even at the box's edge, changes nothing.
+            Click(main.lst_calcat, 5, main.lst_calcat.GetItemRectangle(0).Bottom + 5);
+            Assert.Equal(new[] { "Work" }, Listed());
             Click(main.lst_calcat, 5, 5);
             // A hidden category hides its to-dos only.
             Click(main.lst_calcat, 25, main.lst_calcat.GetItemRectangle(1).Top + 5);
