@@ -78,7 +78,6 @@ public class ww_monthcal:Control
 	private void bt_next_Paint(object sender, PaintEventArgs e)
 	{
 		e.Graphics.SmoothingMode=SmoothingMode.AntiAlias;
-		int h=Font.Height;
 		Pen p=new Pen(ForeColor,9);
 		p.EndCap=LineCap.Triangle;
 		e.Graphics.DrawLine(p,e.ClipRectangle.Width/2,e.ClipRectangle.Height/2-2,e.ClipRectangle.Width/2,e.ClipRectangle.Height/2-1);
@@ -95,7 +94,6 @@ public class ww_monthcal:Control
 	private void bt_prev_Paint(object sender, PaintEventArgs e)
 	{
 		e.Graphics.SmoothingMode=SmoothingMode.AntiAlias;
-		int h=Font.Height;
 		Pen p=new Pen(ForeColor,9);
 		p.StartCap=LineCap.Triangle;
 		e.Graphics.DrawLine(p,e.ClipRectangle.Width/2,e.ClipRectangle.Height/2+2,e.ClipRectangle.Width/2,e.ClipRectangle.Height/2+3);
@@ -180,14 +178,13 @@ public class ww_monthcal:Control
 		int maxy=DATERECT(new DateTime(year,month,DateTime.DaysInMonth(year,month))).Bottom;
 		this.MinimumSize=new Size((int)maxlen,maxy+StartY);
 		LISTR.Clear();
-		int m=0;
 		// Months are stacked while the next one fits; LISTR gets one rectangle per drawn month,
 		// which mouse hit-testing and the scroll-into-view check in CREATESELECTION rely on.
 		while (StartY+DATERECT(new DateTime(year,month,DateTime.DaysInMonth(year,month)) ).Bottom<Height)
 		{
 			LISTR.Add(new Rectangle(0,StartY,Width,DATERECT(new DateTime(year,month,DateTime.DaysInMonth(year,month))).Bottom));
 			Rectangle titrect=new Rectangle(0,StartY,Width,h);
-			string titstring=System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.GetMonthName(month); ;
+			string titstring=System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.GetMonthName(month);
 			titstring+=" ";
 			titstring+=year.ToString();
 			e.Graphics.DrawString(titstring,DayFont,b,titrect,drawFormat);
@@ -288,7 +285,6 @@ public class ww_monthcal:Control
 				month=1;
 				year++;
 			}
-			m++;
 		}
 		bt_next.Refresh();
 		bt_prev.Refresh();
@@ -340,13 +336,11 @@ public class ww_monthcal:Control
 	}
 	private string localdaynameFROMindex(int index)
 	{
-		System.Globalization.CultureInfo mltCIG;
-		mltCIG=System.Globalization.CultureInfo.CurrentCulture;
 		int firstday=(int)System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.FirstDayOfWeek;
 		int days=firstday+index;
 		if (days>=7)
 			days-=7;
-		return mltCIG.DateTimeFormat.GetAbbreviatedDayName((DayOfWeek)days);
+		return System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.GetAbbreviatedDayName((DayOfWeek)days);
 	}
 	private Rectangle DATERECT(DateTime dt)
 	{
@@ -377,20 +371,20 @@ public class ww_monthcal:Control
 	private DateTime XYtoDATE(int X,int Y, int list)
 	{
 		DateTime d1=new DateTime(mStart.Year,mStart.Month,1).AddMonths(list);
-		int d1t=0;
+		int offset=0;
 		int day1=(int)d1.DayOfWeek;
 		int firstday=(int)System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.FirstDayOfWeek;
 		if (firstday<=day1)
-			d1t=day1-firstday;
+			offset=day1-firstday;
 		else
-			d1t=7-firstday+day1;
+			offset=7-firstday+day1;
 		int  h=Font.Height;
 		int  w=Width/7;
 		int trueX=Math.Min(X/w,6);
 		// Subtracting two rows skips the title and day-name lines, so a click there gives a
 		// negative row (rounded down) and clamps to day one.
 		int trueY=(int)Math.Floor((Y-h*2)/(double)h);
-		int day=7*trueY+trueX-d1t;
+		int day=7*trueY+trueX-offset;
 		// Clicks on blank cells before the 1st or after the last day snap to the nearest real day
 		// of that month.
 		if (day<0)
