@@ -362,14 +362,6 @@ namespace WorkWeek
                 Rectangle rect ;
                 int xpad = 0;
 
-                Rectangle rect1 ;
-                // rect1 is never used below.
-                rect1 = e.Bounds;
-                rect1.Width += 2;
-                rect1.Height += 2;
-                rect1.Y -= 1;
-                rect1.X -= 1;
-
                 if ((e.State & DrawItemState.Selected) == DrawItemState.Selected)
                 {
                     // A 270 degree angle runs the gradient vertically across the row.

@@ -92,19 +92,19 @@ namespace WorkWeek
                 }
                 if (SelectedItem is wwtodo)
                 {
-                    var edittododToolStripMenuItem = new ToolStripMenuItem();
-                    edittododToolStripMenuItem.Text = lang.Instance.GetStr("cntx_td_edit");
-                    edittododToolStripMenuItem.Click += td_edit_Click;
-                    edittododToolStripMenuItem.Image = Properties.Resources.edit;
-                    ((ContextMenuStrip) sender).Items.Add(edittododToolStripMenuItem);
+                    var editTodoToolStripMenuItem = new ToolStripMenuItem();
+                    editTodoToolStripMenuItem.Text = lang.Instance.GetStr("cntx_td_edit");
+                    editTodoToolStripMenuItem.Click += td_edit_Click;
+                    editTodoToolStripMenuItem.Image = Properties.Resources.edit;
+                    ((ContextMenuStrip) sender).Items.Add(editTodoToolStripMenuItem);
 
                     if (calendars.Instance.SCAL != null && calendars.Instance.SCAL.serializable)
                     {
-                        var deltododToolStripMenuItem = new ToolStripMenuItem();
-                        deltododToolStripMenuItem.Text = lang.Instance.GetStr("cntx_td_del");
-                        deltododToolStripMenuItem.Click += td_delete_Click;
-                        deltododToolStripMenuItem.Image = Properties.Resources.delete;
-                        ((ContextMenuStrip) sender).Items.Add(deltododToolStripMenuItem);
+                        var deleteTodoToolStripMenuItem = new ToolStripMenuItem();
+                        deleteTodoToolStripMenuItem.Text = lang.Instance.GetStr("cntx_td_del");
+                        deleteTodoToolStripMenuItem.Click += td_delete_Click;
+                        deleteTodoToolStripMenuItem.Image = Properties.Resources.delete;
+                        ((ContextMenuStrip) sender).Items.Add(deleteTodoToolStripMenuItem);
                     }
                 }
                 e.Cancel = false;
@@ -119,7 +119,7 @@ namespace WorkWeek
         {
             // Jumps to the event's start date in local time, via the GOTOEVE subscribers; a
             // handler must be attached before this menu item is used.
-            gotoEveHandler(((DDay.iCal.Components.RecurringComponent) ((wwevent) SelectedItem).Obj).DTStart.Local);
+            gotoEveHandler(((wwevent) SelectedItem).Obj.DTStart.Local);
         }
 
         private void ev_delete_Click(object sender, EventArgs e)
@@ -212,12 +212,12 @@ namespace WorkWeek
                     {
                         res += lang.Instance.GetStr("event");
                         res += ": ";
-                        res += ((DDay.iCal.Components.UniqueComponent) ((wwevent) item).Obj).Summary;
+                        res += ((wwevent) item).Obj.Summary;
                         res += " ";
-                        res += (((DDay.iCal.Components.RecurringComponent) ((wwevent) item).Obj).Start.Local).ToString();
+                        res += ((wwevent) item).Obj.Start.Local.ToString();
                         res += " - ";
-                        res += (((wwevent) item).Obj.End.Local).ToString();
-                        if (((DDay.iCal.Components.RecurringComponent) ((wwevent) item).Obj).RRule != null)
+                        res += ((wwevent) item).Obj.End.Local.ToString();
+                        if (((wwevent) item).Obj.RRule != null)
                         {
                             res += " ";
                             res += lang.Instance.GetStr("recurring");
@@ -231,11 +231,11 @@ namespace WorkWeek
                     {
                         res += lang.Instance.GetStr("todo");
                         res += ": ";
-                        res += ((DDay.iCal.Components.UniqueComponent) ((wwtodo) item).Obj).Summary;
+                        res += ((wwtodo) item).Obj.Summary;
                         res += " ";
                         // iCalendar priority: 1-3 show as high, 4-6 as medium, 7-9 as low; 0
                         // (undefined) and out-of-range values add no priority text.
-                        var prio = (int) ((DDay.iCal.Components.UniqueComponent) ((wwtodo) item).Obj).Priority;
+                        var prio = ((wwtodo) item).Obj.Priority;
                         if (prio > 6 && prio < 10)
                         {
                             res += lang.Instance.GetStr("lbl_priority");
@@ -259,7 +259,7 @@ namespace WorkWeek
                             res += " ";
                             res += lang.Instance.GetStr("ch_duedate");
                             res += ": ";
-                            res += (((wwtodo) item).Obj.Due.Local).ToString();
+                            res += ((wwtodo) item).Obj.Due.Local.ToString();
                         }
                         if (((wwtodo) item).Cat != null) catcol = Color.FromArgb(((wwtodo) item).Cat.argb);
                         else catcol = Color.FromArgb(((wwtodo) item).Cal.argb);

@@ -141,11 +141,11 @@ namespace WorkWeek
                            swap = true;
                         break;
                      case 3:
-                        int x = (Int32)((wwtodo)Items[j]).Obj.Priority;
+                        int x = ((wwtodo)Items[j]).Obj.Priority;
                         // A priority of 0 means the item has no priority. It is mapped to 10 so
                         // these items sort after 9, the lowest real priority, instead of first.
                         if (x == 0) x = 10;
-                        int x_prev = (Int32)((wwtodo)Items[j - 1]).Obj.Priority;
+                        int x_prev = ((wwtodo)Items[j - 1]).Obj.Priority;
                         if (x_prev == 0) x_prev = 10;
                         if (x < x_prev)
                            swap = true;
@@ -267,7 +267,7 @@ namespace WorkWeek
                bool cCompl = false;
                if (itm.Status == TodoStatus.Completed) cCompl = true;
 
-               int prior = (Int32)itm.Priority;
+               int prior = itm.Priority;
                if ((e.State & DrawItemState.Selected) == DrawItemState.Selected)
                {
                   Brush b = new LinearGradientBrush(e.Bounds, ItemBackFrom, ItemBackTo, 270);
@@ -504,7 +504,7 @@ namespace WorkWeek
                   // Any other value resets it to none.
                   if (e.X > prior_x)
                   {
-                     switch ((Int32)((wwtodo)SelectedItem).Obj.Priority)
+                     switch (((wwtodo)SelectedItem).Obj.Priority)
                      {
                         case 1: ((wwtodo)SelectedItem).Obj.Priority = 0;
                            break;
@@ -732,7 +732,7 @@ namespace WorkWeek
          // the source.
          Todo copy = (Todo)old.Copy(new iCalendar());
          copy.UID = UniqueComponent.NewUID();
-         Todo cp = (Todo)copy.Copy(calendars.Instance.SCAL.cal);
+         copy.Copy(calendars.Instance.SCAL.cal);
          ((wwtodo)SelectedItem).Cal.Serialize();
          refresh_shown();
          Sort();
@@ -762,7 +762,7 @@ namespace WorkWeek
       {
          ((wwtodo)SelectedItem).Delete();
          ((wwtodo)SelectedItem).Cal.Serialize();
-         Items.Remove((wwtodo)SelectedItem);
+         Items.Remove(SelectedItem);
       }
 
       /// <summary>
