@@ -23,14 +23,14 @@ namespace WorkWeek
             WORKWEEK.settext(this);
             // Setting Checked here fires the CheckedChanged handlers, which write the same value
             // back and invalidate the preview.
-            ch_events.Checked = (bool)Properties.Settings.Default["printevents"];
-            ch_legend.Checked = (bool)Properties.Settings.Default["printlegend"];
-            ch_todos.Checked = (bool)Properties.Settings.Default["printtodos"];
+            ch_events.Checked = Properties.Settings.Default.printevents;
+            ch_legend.Checked = Properties.Settings.Default.printlegend;
+            ch_todos.Checked = Properties.Settings.Default.printtodos;
 
             // Font sizes are shown as stored, e.g. "Arial 9.75".
-            System.Drawing.Font ft = (System.Drawing.Font)Properties.Settings.Default["printheadfnt"];
+            System.Drawing.Font ft = Properties.Settings.Default.printheadfnt;
             lbl_header.Text = ft.Name + " " + ft.Size;
-            ft = (System.Drawing.Font)Properties.Settings.Default["printitemfnt"];
+            ft = Properties.Settings.Default.printitemfnt;
             lbl_items.Text = ft.Name + " " + ft.Size;
 
             this.BackColor = colors.Instance.GetCol("dialogback");
@@ -71,7 +71,7 @@ namespace WorkWeek
         private void btn_fnthead_Click(object sender, EventArgs e)
         {
             FontDialog fd = new FontDialog();
-            fd.Font = (System.Drawing.Font)Properties.Settings.Default["printheadfnt"];
+            fd.Font = Properties.Settings.Default.printheadfnt;
             // On Cancel neither the setting nor the label changes.
             if (fd.ShowDialog() == DialogResult.OK)
             {
@@ -85,7 +85,7 @@ namespace WorkWeek
         private void btn_fntitem_Click(object sender, EventArgs e)
         {
             FontDialog fd = new FontDialog();
-            fd.Font = (System.Drawing.Font)Properties.Settings.Default["printitemfnt"];
+            fd.Font = Properties.Settings.Default.printitemfnt;
             if (fd.ShowDialog() == DialogResult.OK)
             {
                 Properties.Settings.Default["printitemfnt"] = fd.Font;
