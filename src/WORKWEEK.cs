@@ -105,12 +105,12 @@ namespace WorkWeek
             {
                 if (path.Contains(".ics"))
                 {
-                    bool g = false;
+                    bool found = false;
                     foreach (wwcal c in calendars.Instance.listCalendars)
                     {
                         if (c.path == path)
                         {
-                            g = true;
+                            found = true;
                             // Clearing the category before setting the calendar makes the calendar
                             // the sole selection.
                             calendars.Instance.SCAT = null;
@@ -119,7 +119,7 @@ namespace WorkWeek
                             break;
                         }
                     }
-                    if (!g)
+                    if (!found)
                     {
                         wwcal cal = new wwcal();
                         cal.argb = System.Drawing.Color.CornflowerBlue.ToArgb();

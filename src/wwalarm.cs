@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using WorkWeek;
 using DDay.iCal;
 using DDay.iCal.Components;
 using DDay.iCal.DataTypes;
