@@ -233,6 +233,12 @@ namespace WorkWeek
             // the priority bars drawn at Y + 4 to Y + 12.
             if (e.ItemHeight < 20)
                e.ItemHeight = 20;
+
+            // Mono's ListBox works out its scroll range and keeps the selection in view from
+            // ItemHeight, so it is kept at the tallest row measured (at most the 255 px allowed).
+            // Windows only hands it to this method as the default height.
+            if (e.ItemHeight > ItemHeight)
+               ItemHeight = Math.Min(e.ItemHeight, 255);
          }
       }
 
@@ -785,6 +791,9 @@ namespace WorkWeek
          // The list is rebuilt from scratch, so the selection is lost and items must be reselected
          // by the caller.
          Items.Clear();
+         // The rows are measured anew, so the tallest row kept in ItemHeight starts again from the
+         // smallest.
+         ItemHeight = 20;
 
          foreach (wwcal c in calendars.Instance.listCalendars)
          {

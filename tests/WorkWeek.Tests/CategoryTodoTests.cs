@@ -142,6 +142,17 @@ namespace WorkWeek.Tests
         }
 
         [Fact]
+        public void LastOfManyTodosCanBeScrolledIntoView()
+        {
+            string body = "";
+            for (int i = 1; i <= 40; i++)
+                body += "BEGIN:VTODO\nUID:" + i + "\nSUMMARY:Todo " + i + "\n" + (i % 2 == 0 ? "DUE;VALUE=DATE:20270105\n" : "") + "END:VTODO\n";
+            Start("cal\tMany\t" + Ics("many.ics", body) + "\t-16776961\tTrue\tFalse");
+            todo.TopIndex = todo.Items.Count - 1;
+            Assert.InRange(todo.GetItemRectangle(todo.Items.Count - 1).Bottom, 1, todo.ClientSize.Height);
+        }
+
+        [Fact]
         public void SortModeIsKeptForTheNextStart()
         {
             StartWork();
